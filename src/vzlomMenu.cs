@@ -13,10 +13,9 @@ public class vzlomMenu : MonoBehaviour {
 	/// </summary>
 	public Button[] btc = new Button[71];
 	/// <summary>
-	/// code() reads texts[1] to texts[70], which is 71 slots, so the Inspector array must be
-	/// resized beyond this 70-element initializer or Update throws every frame.
+	/// code() reads texts[1] to texts[70], so the array holds 71 slots.
 	/// </summary>
-	public Text[] texts = new Text[70];
+	public Text[] texts = new Text[71];
 	/// <summary>
 	/// Level numbers join row and column as digits, so the tenth level of a row is 110, 210 and so
 	/// on, not 20 or 30; the value is static so it outlives the scene load for the play scene to

@@ -1,0 +1,45 @@
+using System;
+using System.Linq;
+using OnePF;
+using UnityEngine;
+using UnityEngine.Advertisements;
+using UnityEngine.UI;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Each test starts with empty PlayerPrefs and fresh statics, then drives the example's scenes.</summary>
+public abstract class GameTest
+{
+    protected GameTest()
+    {
+        PlayerPrefs.DeleteAll();
+        sounds.buttonclick = sounds.purchase = sounds.swin = sounds.slose = sounds.swarning = sounds.sclicking = 0;
+        Byulanguages.errors = 0;
+        vzlomMenu.indexLevel = 11;
+        winOrLose.lose = false;
+        CameraShake.Instance = null;
+        OpenIAB.paid = false;
+        Advertisement.nextResult = null;
+        Engine.quit = false;
+        Scenes.Register();
+    }
+
+    /// <summary>Loads a scene and runs its first frame.</summary>
+    protected static void Load(int scene)
+    {
+        Engine.Load(scene);
+        Engine.Frame();
+    }
+
+    protected static void Run(params string[] lines)
+    {
+        foreach (var line in lines) Commands.Run(line);
+    }
+
+    protected static GameObject Object(string name) => Engine.Objects.Single(o => o.name == name);
+
+    protected static string Text(string name) => Object(name).GetComponent<Text>().text;
+
+    protected static T Script<T>() where T : Component => Object(typeof(T).Name).GetComponent<T>();
+}
