@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using OnePF;
 using UnityEngine;
@@ -37,9 +38,30 @@ public abstract class GameTest
         foreach (var line in lines) Commands.Run(line);
     }
 
+    /// <summary>What the commands print and log.</summary>
+    protected static string Captured(params string[] lines)
+    {
+        var writer = new StringWriter();
+        var (output, error) = (Console.Out, Console.Error);
+        Console.SetOut(writer);
+        Console.SetError(writer);
+        try { Run(lines); }
+        finally { Console.SetOut(output); Console.SetError(error); }
+        return writer.ToString();
+    }
+
     protected static GameObject Object(string name) => Engine.Objects.Single(o => o.name == name);
 
     protected static string Text(string name) => Object(name).GetComponent<Text>().text;
 
     protected static T Script<T>() where T : Component => Object(typeof(T).Name).GetComponent<T>();
+
+    protected static bool Active(string name) => Object(name).activeSelf;
+
+    /// <summary>The clip an object's AudioSource plays, or null.</summary>
+    protected static string Playing(string name)
+    {
+        var source = Object(name).GetComponent<AudioSource>();
+        return source.isPlaying ? source.clip?.name : null;
+    }
 }
