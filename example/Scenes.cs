@@ -60,7 +60,10 @@ public static class Scenes
             foreach (var name in new[] { "procentAgrSlide", "errors", "greatInst", "greatOp", "countLines", "countScores" }) Add<Text>(name);
             Add<Slider>("agressiveSlide").maxValue = 10;
             Add<Slider>("progressSlide");
-            Add<Animator>("matrixEffect").gameObject.AddComponent<Image>();
+            // The matrix effect starts hidden, as inputText leaves it when it ends.
+            var matrix = Add<Animator>("matrixEffect");
+            matrix.enabled = false;
+            matrix.gameObject.AddComponent<Image>().color = new Color32(255, 255, 255, 0);
             Add<inputText>();
             Add<winOrLose>();
             Add<CameraShake>("Main Camera");

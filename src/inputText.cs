@@ -107,7 +107,7 @@ public class inputText : MonoBehaviour
             if (finger.phase == TouchPhase.Began && winOrLose.lose == false)
             {
                 returnLetterPlusPlus();
-                for (int i = letter; i < letter + returnSymbX(); i++)
+                for (int i = letter - returnSymbX(); i < letter; i++)
                 {
                     if (vls.textCode[i] == 't' && vls.textCode[i + 1] == 'd' && vls.textCode[i + 2] == 'g') { letter = 0; break; }
                      conechStr += vls.textCode[i];
