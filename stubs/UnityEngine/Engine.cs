@@ -45,14 +45,15 @@ namespace UnityEngine
         public static void Frame(int touches = 0, KeyCode key = KeyCode.None)
         {
             Input.Set(touches, key);
-            foreach (var component in Components().Where(c => Runs(c) && !c.started))
+            var components = Components();
+            foreach (var component in components.Where(c => Runs(c) && !c.started))
             {
                 component.started = true;
                 Call(component, "Start");
             }
-            foreach (var component in Components()) if (component.started && Runs(component)) Call(component, "Update");
+            foreach (var component in components) if (component.started && Runs(component)) Call(component, "Update");
             frames++;
-            foreach (var component in Components().OfType<MonoBehaviour>()) component.RunInvokes();
+            foreach (var component in components.OfType<MonoBehaviour>()) component.RunInvokes();
             Input.Set(0, KeyCode.None);
             if (requested >= 0) Load(requested);
         }
