@@ -73,7 +73,7 @@ public class DesktopTests : GameTest
     [Fact]
     public void LanguageChoiceFillsTheTextsAndHoldsOnTheNextLoad()
     {
-        Load(1);
+        Engine.Load(1);
         Run("EnglishLanguage.btn_changeEnglish");
         Assert.Equal(2, PlayerPrefs.GetInt("lang_ch"));
         Assert.True(Object("EnglishLanguage.next").GetComponent<Button>().interactable);

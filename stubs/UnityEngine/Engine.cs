@@ -30,7 +30,7 @@ namespace UnityEngine
 
         internal static void Request(int buildIndex) => requested = buildIndex;
 
-        /// <summary>Destroys the loaded scene, builds the one with this build index, then wakes it.</summary>
+        /// <summary>Destroys the loaded scene, builds the one with this build index, then wakes and starts it.</summary>
         public static void Load(int buildIndex)
         {
             requested = -1;
@@ -38,7 +38,9 @@ namespace UnityEngine
             objects.Clear();
             scene = buildIndex;
             scenes[buildIndex]();
-            foreach (var component in Components()) Call(component, "Awake");
+            var components = Components();
+            foreach (var component in components) Call(component, "Awake");
+            Start(components);
         }
 
         /// <summary>One frame: Start where it is due, Update, due Invokes, then a requested load.</summary>
@@ -46,16 +48,22 @@ namespace UnityEngine
         {
             Input.Set(touches, key);
             var components = Components();
-            foreach (var component in components.Where(c => Runs(c) && !c.started))
-            {
-                component.started = true;
-                Call(component, "Start");
-            }
+            Start(components);
             foreach (var component in components) if (component.started && Runs(component)) Call(component, "Update");
             frames++;
             foreach (var component in components.OfType<MonoBehaviour>()) component.RunInvokes();
             Input.Set(0, KeyCode.None);
             if (requested >= 0) Load(requested);
+        }
+
+        /// <summary>Start on the active, enabled components that have not started.</summary>
+        static void Start(List<Component> components)
+        {
+            foreach (var component in components.Where(c => Runs(c) && !c.started))
+            {
+                component.started = true;
+                Call(component, "Start");
+            }
         }
 
         static List<Component> Components() => objects.SelectMany(o => o.components).ToList();
