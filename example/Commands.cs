@@ -64,7 +64,20 @@ public static class Commands
             if (button != null) line.Append(" interactable=").Append(button.interactable);
             var audio = o.GetComponent<AudioSource>();
             if (audio != null && audio.isPlaying && audio.clip != null) line.Append(" playing=").Append(audio.clip.name);
+            var position = o.transform.localPosition;
+            if (position.x != 0 || position.y != 0 || position.z != 0) line.Append(" position=").Append(Numbers(position.x, position.y, position.z));
+            if (o.transform is RectTransform rect) line.Append(" size=").Append(Numbers(rect.sizeDelta.x, rect.sizeDelta.y));
+            var image = o.GetComponent<Image>();
+            if (image != null)
+            {
+                Color32 color = image.color;
+                line.Append(" color=").Append(Numbers(color.r, color.g, color.b, color.a));
+            }
+            if (audio != null && audio.mute) line.Append(" muted");
             Console.WriteLine(line);
         }
     }
+
+    /// <summary>"(a, b, ...)" in the invariant culture.</summary>
+    static string Numbers(params float[] values) => "(" + string.Join(", ", values.Select(v => v.ToString(CultureInfo.InvariantCulture))) + ")";
 }
