@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Jitters the camera around its starting local position while shake input is held or the screen is
-/// touched.
+/// Jitters the camera around its starting local position while shake input is held, the screen is
+/// touched or a Shake runs.
 /// </summary>
 public class CameraShake : MonoBehaviour {
 
@@ -38,10 +38,9 @@ public class CameraShake : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        // Q fires on every held frame, while W, E and R fire only on the press frame. Neither
-        // isShaking nor StopShaking resets the position, so the camera stays wherever the last
-        // jitter left it.
-        if (Input.GetKey(KeyCode.Q) || Input.GetKeyDown(KeyCode.W) || Input.GetKeyDown(KeyCode.E) || Input.GetKeyDown(KeyCode.R) || Input.touchCount > 0) {
+        // Q fires on every held frame, while W, E and R fire only on the press frame. StopShaking
+        // does not reset the position, so the camera stays wherever the last jitter left it.
+        if (Input.GetKey(KeyCode.Q) || Input.GetKeyDown(KeyCode.W) || Input.GetKeyDown(KeyCode.E) || Input.GetKeyDown(KeyCode.R) || Input.touchCount > 0 || isShaking) {
             transform.localPosition = initialPosition + Random.insideUnitSphere * _amplitude;
         }
 	}

@@ -22,7 +22,7 @@ public class EnglishLanguage : MonoBehaviour
 	void Start () 
 	{		
 		
-		next.interactable = false;
+		next.interactable = PlayerPrefs.GetInt ("lang_ch") == 1 || PlayerPrefs.GetInt ("lang_ch") == 2;
 	}
 	
 	void Update ()

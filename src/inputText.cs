@@ -158,7 +158,7 @@ public class inputText : MonoBehaviour
             if (isClear)
             {
                 countBeforeClear = endScores;
-                progressScores = countDoClear - countBeforeClear;
+                progressScores = countDoClear - countBeforeClear - mint;
                 isClear = false;
             }
         progressSlide.value = endScores + progressScores + mint;
@@ -223,8 +223,8 @@ public class inputText : MonoBehaviour
         if (timerAgressiveSlide > 0.05) { timerAgressiveSlide -= Time.deltaTime; }
         else { agressiveSlider.value -= 0.1f; timerAgressiveSlide = 1f; }
 
-        if (timerForClick > 0.05) { timerForClick -= Time.deltaTime; timerForMatrixEffect += Time.deltaTime;}
-        else { timerForMatrixEffect = 0f; }
+        if (timerForClick > 0.05) { timerForClick -= Time.deltaTime; timerForMatrixEffect = 0f;}
+        else { timerForMatrixEffect += Time.deltaTime; }
 
         if (timerMinusAgr > 0.05) { timerMinusAgr -= Time.deltaTime; }
         else { agressiveSlider.value -= 0.1f; }

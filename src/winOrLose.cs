@@ -313,9 +313,9 @@ public class winOrLose : MonoBehaviour
 
             {
                 panelLose.SetActive(true); 
-                textAnim.enabled = true; 
-                textAnim2.enabled = true; 
-                panelAnim.enabled = true; 
+                textAnimL.enabled = true; 
+                textAnim2L.enabled = true; 
+                panelAnimL.enabled = true; 
 
                 isLose = true; 
 
@@ -330,8 +330,8 @@ public class winOrLose : MonoBehaviour
         // Nothing here limits the loss, so saved reputation can go below zero.
         PlayerPrefs.SetFloat("reputation", PlayerPrefs.GetFloat("reputation") - 5); 
 
-         // Resets the level to uncleared, so a later win earns the full first-clear reward again.
-         PlayerPrefs.SetFloat("saveScoreLevel"+vzlomMenu.indexLevel, 0f);
+         // Resets the saved progress of an uncleared level; a cleared level keeps its -1 mark.
+         if(PlayerPrefs.GetFloat("saveScoreLevel"+vzlomMenu.indexLevel) != -1) PlayerPrefs.SetFloat("saveScoreLevel"+vzlomMenu.indexLevel, 0f);
 
          abs = true;
         }

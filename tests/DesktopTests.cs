@@ -74,15 +74,18 @@ public class DesktopTests : GameTest
     public void LanguageChoiceFillsTheTextsAndHoldsOnTheNextLoad()
     {
         Engine.Load(1);
+        var next = Object("EnglishLanguage.next").GetComponent<Button>();
+        Assert.False(next.interactable);
         Run("EnglishLanguage.btn_changeEnglish");
         Assert.Equal(2, PlayerPrefs.GetInt("lang_ch"));
-        Assert.True(Object("EnglishLanguage.next").GetComponent<Button>().interactable);
+        Assert.True(next.interactable);
         Assert.Equal(new[] { "Interface", "Hack", "Glitcher 3", "pentagon", "YES" },
             new[] { "text1[0]", "list1[0]", "shop1[0]", "list2[19]", "red1[5]" }.Select(n => Text("EnglishLanguage." + n)));
 
         Run("EnglishLanguage.btn_changeRussian");
         Assert.Equal(1, PlayerPrefs.GetInt("lang_ch"));
         Load(1);
+        Assert.True(Object("EnglishLanguage.next").GetComponent<Button>().interactable);
         Assert.Equal("Интерфейс", Text("EnglishLanguage.text1[0]"));
         Assert.Equal("ДА", Text("EnglishLanguage.red1[5]"));
     }

@@ -108,14 +108,29 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void MatrixEffectRunsAfterThirtySecondsOfTappingAndStopsFiveSecondsAfterTheLast()
+    public void ResumedProgressHoldsWhenTheTextClearsAtItsEnd()
+    {
+        PlayerPrefs.SetInt("levSymbolsForClick", 2);
+        PlayerPrefs.SetInt("levCritChanseProxy", 6);
+        PlayerPrefs.SetFloat("saveScoreLevel11", 50);
+        Load(2);
+        Run("tap " + Script<vibLevelScr>().textCode.IndexOf("tdg") / 2);
+        var progress = Slider("progressSlide").value;
+        Run("tap");
+        Assert.Equal(progress, Slider("progressSlide").value, 3);
+    }
+
+    [Fact]
+    public void MatrixEffectRunsAfterFiveAndThirtySecondsWithoutTapsAndStopsAtTheNext()
     {
         Load(2);
         var matrix = Object("matrixEffect");
-        for (int i = 0; i < 10; i++) Run("tap", "wait 199");
+        Run("tap", "wait 2040");
+        Assert.False(matrix.GetComponent<Animator>().enabled);
+        Run("wait 100");
         Assert.True(matrix.GetComponent<Animator>().enabled);
         Assert.True(((Color32)matrix.GetComponent<Image>().color).a > 0);
-        Run("wait 300");
+        Run("tap");
         Assert.False(matrix.GetComponent<Animator>().enabled);
         Assert.Equal(0, ((Color32)matrix.GetComponent<Image>().color).a);
     }
@@ -129,7 +144,9 @@ public class LevelTests : GameTest
         Assert.True(camera.GetComponent<CameraShake>().isShaking);
         var moved = camera.transform.localPosition;
         Assert.InRange(Math.Sqrt(moved.x * moved.x + moved.y * moved.y + moved.z * moved.z), 1e-6, 1.18);
-        Run("wait 28");
+        Run("wait");
+        Assert.NotEqual(moved, camera.transform.localPosition);
+        Run("wait 27");
         Assert.True(camera.GetComponent<CameraShake>().isShaking);
         Run("wait");
         Assert.False(camera.GetComponent<CameraShake>().isShaking);

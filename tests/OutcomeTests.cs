@@ -70,13 +70,18 @@ public class OutcomeTests : GameTest
         Assert.False(Active("winOrLose.panelback") || Active("winOrLose.panelfront"));
     }
 
-    [Fact]
-    public void FastTappingFillsTheAlertBarAndLoses()
+    [Theory]
+    [InlineData(50f, 0f)]
+    [InlineData(-1f, -1f)]
+    public void FastTappingFillsTheAlertBarAndLoses(float saved, float savedAfterLoss)
     {
         PlayerPrefs.SetFloat("bitcoins", 1);
         PlayerPrefs.SetFloat("reputation", 3);
-        PlayerPrefs.SetFloat("saveScoreLevel11", 50);
+        PlayerPrefs.SetFloat("saveScoreLevel11", saved);
         Load(2);
+        // The scene file leaves the outcome animators off until the outcome starts them.
+        var animators = new[] { "textAnim", "textAnim2", "panelAnim", "textAnimL", "textAnim2L", "panelAnimL" }.Select(n => Object("winOrLose." + n).GetComponent<Animator>()).ToArray();
+        foreach (var animator in animators) animator.enabled = false;
         var warning = Object("winOrLose.textWarning").GetComponent<Text>();
         Run("tap 80");
         Assert.False(warning.enabled);
@@ -89,9 +94,10 @@ public class OutcomeTests : GameTest
         Assert.True(winOrLose.lose);
         Assert.True(Active("winOrLose.panelLose"));
         Assert.False(Active("winOrLose.panel"));
+        Assert.Equal(new[] { false, false, false, true, true, true }, animators.Select(a => a.enabled));
         Assert.Equal(1 + 0.5f / 3f, PlayerPrefs.GetFloat("bitcoins"));
         Assert.Equal(-2f, PlayerPrefs.GetFloat("reputation"));
-        Assert.Equal(0f, PlayerPrefs.GetFloat("saveScoreLevel11"));
+        Assert.Equal(savedAfterLoss, PlayerPrefs.GetFloat("saveScoreLevel11"));
         Run("wait 120");
         Assert.Equal("sounds.lose", Playing("sounds.winOrLose"));
         Assert.Equal(new[] { " | BTC +" + 0.5f / 3f, " | RP  -5", "GET NOTICED" }, new[] { "btcL", "repL", "wanted" }.Select(n => Text("winOrLose." + n)));
