@@ -40,7 +40,8 @@ public class sounds : MonoBehaviour {
 	}
 	
 	void Awake () {
-		// Awake runs before Start, so this plays with whatever clip the source already has.
+		// Awake runs before Start, so the start-up clip is set here before it plays.
+		startos.audio.clip = sos;
 		startos.Play();
 
 	}
