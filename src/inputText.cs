@@ -256,7 +256,6 @@ public class inputText : MonoBehaviour
     {
         var empties = 0;
 
-        char[] chars = conechStr.ToCharArray();
         for (int i = 0; i < conechStr.Length; i++)
         {
             if (conechStr[i] == ' ')
@@ -264,8 +263,6 @@ public class inputText : MonoBehaviour
                 empties++;
             }
         }
-
-        conechStr.ToString();
 
         return (conechStr.Length - empties);
 
@@ -301,10 +298,10 @@ public class inputText : MonoBehaviour
     /// <returns></returns>
     private int endResults()
     {
-        var procentUserResult = getProcentOfNumb(returnCountScore(), 3) + greatOp; // + это бонус
-        var procentUserErrors = getProcentOfNumb(returnCountScore(), 5) + greatInst; // + это бонус
-        var ProcentErrors = getProcentOfNumb(returnCountScore(), 3)  + errors; ; // + это штраф
-        endScores = returnCountScore() + procentUserResult + procentUserErrors - ProcentErrors;
+        var procentGreatOp = getProcentOfNumb(returnCountScore(), 3) + greatOp; // + это бонус
+        var procentGreatInst = getProcentOfNumb(returnCountScore(), 5) + greatInst; // + это бонус
+        var procentErrors = getProcentOfNumb(returnCountScore(), 3)  + errors; // + это штраф
+        endScores = returnCountScore() + procentGreatOp + procentGreatInst - procentErrors;
         return endScores;
     }
     /// <summary>
@@ -313,18 +310,16 @@ public class inputText : MonoBehaviour
     /// <returns></returns>
     public int returnCountLines()
     {
-        var empties = 0;
+        var lines = 0;
 
-        char[] chars = conechStr.ToCharArray();
         for (int i = 0; i < conechStr.Length; i++)
         {
             if (conechStr[i] == '\n')
             {
-                empties++;
+                lines++;
             }
         }
-        conechStr.ToString();
-        return empties;
+        return lines;
     }
     /// <summary>
     /// бонус - уникальная операция
