@@ -21,7 +21,7 @@ public class inputText : MonoBehaviour
     public Animator greatOpAnim;
     public Animator greatInstAnim;
     public Animator countLinesAnim;
-    private Image matrixEffextImage;
+    private Image matrixEffectImage;
     private Slider agressiveSlider;
     private Slider progressSlide;
     public vibLevelScr vls;
@@ -51,7 +51,7 @@ public class inputText : MonoBehaviour
     /// </summary>
     public float amplitude = 1.18f;
     public float duration = 0.5f;
-    private float mint;
+    private float savedScore;
     public int x = 1;
     /// <summary>
     /// Сброс шкалы происходит ли
@@ -78,7 +78,7 @@ public class inputText : MonoBehaviour
         agressiveSlider = GameObject.Find("agressiveSlide").GetComponent<Slider>();
         progressSlide = GameObject.Find("progressSlide").GetComponent<Slider>();
         matrixEffectAnim = GameObject.Find("matrixEffect").GetComponent<Animator>();
-        matrixEffextImage = GameObject.Find("matrixEffect").GetComponent<Image>();
+        matrixEffectImage = GameObject.Find("matrixEffect").GetComponent<Image>();
 
         progressSlide.maxValue = vls.scoreForWin;
         /// <summary>
@@ -87,8 +87,8 @@ public class inputText : MonoBehaviour
 
         if (PlayerPrefs.GetFloat("saveScoreLevel" + vzlomMenu.indexLevel) > 0 && PlayerPrefs.GetFloat("saveScoreLevel" + vzlomMenu.indexLevel) != -1)
         {
-            mint = PlayerPrefs.GetFloat("saveScoreLevel" + vzlomMenu.indexLevel);
-            progressSlide.value = mint;
+            savedScore = PlayerPrefs.GetFloat("saveScoreLevel" + vzlomMenu.indexLevel);
+            progressSlide.value = savedScore;
             Debug.Log(PlayerPrefs.GetFloat("saveScoreLevel" + vzlomMenu.indexLevel));
         }
         else if (PlayerPrefs.GetFloat("saveScoreLevel" + vzlomMenu.indexLevel) == -1)
@@ -158,10 +158,10 @@ public class inputText : MonoBehaviour
             if (isClear)
             {
                 countBeforeClear = endScores;
-                progressScores = countDoClear - countBeforeClear - mint;
+                progressScores = countDoClear - countBeforeClear - savedScore;
                 isClear = false;
             }
-        progressSlide.value = endScores + progressScores + mint;
+        progressSlide.value = endScores + progressScores + savedScore;
     }
 
     private int returnSymbX()
@@ -237,13 +237,13 @@ public class inputText : MonoBehaviour
     {
         if (timerForMatrixEffect >= timeForOn)
         {
-            matrixEffextImage.color = Color32.Lerp(matrixEffextImage.color, new Color32(255,255,255,170) , 0.05f);
+            matrixEffectImage.color = Color32.Lerp(matrixEffectImage.color, new Color32(255,255,255,170) , 0.05f);
             matrixEffectAnim.enabled = true;
             isMatrix = true;
         }
         else if (isMatrix)
         {
-            matrixEffextImage.color = new Color32(255,255,255,0);
+            matrixEffectImage.color = new Color32(255,255,255,0);
             matrixEffectAnim.enabled = false;
             isMatrix = false;
         }
