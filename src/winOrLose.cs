@@ -60,9 +60,9 @@ public class winOrLose : MonoBehaviour
 
     /// <summary>
     /// Character indices for the seven typed lines. The win and lose blocks share them, and this is
-    /// fine because the abs latch lets only one outcome start.
+    /// fine because the isScoreSaved latch lets only one outcome start.
     /// </summary>
-    int i, j, h, m, k, l, v; 
+    int linesLetter, greatInstLetter, greatOpLetter, errorsLetter, btcLetter, repLetter, titleLetter; 
     public static bool lose = false; 
 
 
@@ -80,7 +80,7 @@ public class winOrLose : MonoBehaviour
     /// Latches once a win or loss is recorded, so the PlayerPrefs rewards are applied only once
     /// even though saveScore runs every frame.
     /// </summary>
-    bool abs = false;
+    bool isScoreSaved = false;
 
     void Start () 
     {
@@ -100,7 +100,7 @@ public class winOrLose : MonoBehaviour
     
     void Update ()
     {
-        // Runs every frame. The abs flag inside makes only the first win or loss change saved
+        // Runs every frame. The isScoreSaved flag inside makes only the first win or loss change saved
         // data.
         saveScore();
 
@@ -114,27 +114,27 @@ public class winOrLose : MonoBehaviour
             // gives English.
             if(PlayerPrefs.GetInt("lang_ch") == 1)
             {
-                pechText(" | Количество строк..." + it.returnCountLines(), ref timer1, 0.03f, countLines, ref i);
-                pechText(" | Количество успешных инструкций..." + it.greatInst, ref timer2, 0.03f, countGreatInst, ref j); 
-                pechText(" | Количество успешных операций..." + it.greatOp, ref timer3, 0.03f, countGreatOp, ref h); 
-                pechText(" | Количество ошибок..." + it.errors, ref timer4, 0.03f, countErrors, ref m); 
+                pechText(" | Количество строк..." + it.returnCountLines(), ref timer1, 0.03f, countLines, ref linesLetter);
+                pechText(" | Количество успешных инструкций..." + it.greatInst, ref timer2, 0.03f, countGreatInst, ref greatInstLetter); 
+                pechText(" | Количество успешных операций..." + it.greatOp, ref timer3, 0.03f, countGreatOp, ref greatOpLetter); 
+                pechText(" | Количество ошибок..." + it.errors, ref timer4, 0.03f, countErrors, ref errorsLetter); 
             
-                pechText(" | BTC +" + vls.btcForLevel, ref timer5, 0.03f, btc, ref k); 
-                pechText(" | RP  +" + 15, ref timer6, 0.03f, rep, ref l); 
+                pechText(" | BTC +" + vls.btcForLevel, ref timer5, 0.03f, btc, ref btcLetter); 
+                pechText(" | RP  +" + 15, ref timer6, 0.03f, rep, ref repLetter); 
 
-                pechText("ВЗЛОМАНО", ref timer7, 0.03f, vzlomano, ref v); 
+                pechText("ВЗЛОМАНО", ref timer7, 0.03f, vzlomano, ref titleLetter); 
             }
             else
             {
-                pechText(" | Number of lines..." + it.returnCountLines(), ref timer1, 0.03f, countLines, ref i);
-                pechText(" | Number of successful instruction..." + it.greatInst, ref timer2, 0.03f, countGreatInst, ref j); 
-                pechText(" | Number of successful operations..." + it.greatOp, ref timer3, 0.03f, countGreatOp, ref h); 
-                pechText(" | Number of errors..." + it.errors, ref timer4, 0.03f, countErrors, ref m); 
+                pechText(" | Number of lines..." + it.returnCountLines(), ref timer1, 0.03f, countLines, ref linesLetter);
+                pechText(" | Number of successful instruction..." + it.greatInst, ref timer2, 0.03f, countGreatInst, ref greatInstLetter); 
+                pechText(" | Number of successful operations..." + it.greatOp, ref timer3, 0.03f, countGreatOp, ref greatOpLetter); 
+                pechText(" | Number of errors..." + it.errors, ref timer4, 0.03f, countErrors, ref errorsLetter); 
             
-                pechText(" | BTC +" + vls.btcForLevel, ref timer5, 0.03f, btc, ref k); 
-                pechText(" | RP  +" + 15, ref timer6, 0.03f, rep, ref l); 
+                pechText(" | BTC +" + vls.btcForLevel, ref timer5, 0.03f, btc, ref btcLetter); 
+                pechText(" | RP  +" + 15, ref timer6, 0.03f, rep, ref repLetter); 
 
-                pechText("HACKED", ref timer7, 0.03f, vzlomano, ref v); 
+                pechText("HACKED", ref timer7, 0.03f, vzlomano, ref titleLetter); 
             }
            
         }
@@ -143,33 +143,33 @@ public class winOrLose : MonoBehaviour
         {
             if(PlayerPrefs.GetInt("lang_ch") == 1)
             {
-                pechText(" | Количество строк..." + it.returnCountLines(), ref timer1, 0.03f, countLinesL, ref i); 
-                pechText(" | Количество успешных инструкций..." + it.greatInst, ref timer2, 0.03f, countGreatInstL, ref j); 
-                pechText(" | Количество успешных операций..." + it.greatOp, ref timer3, 0.03f, countGreatOpL, ref h); 
-                pechText(" | Количество ошибок..." + it.errors, ref timer4, 0.03f, countErrorsL, ref m); 
+                pechText(" | Количество строк..." + it.returnCountLines(), ref timer1, 0.03f, countLinesL, ref linesLetter); 
+                pechText(" | Количество успешных инструкций..." + it.greatInst, ref timer2, 0.03f, countGreatInstL, ref greatInstLetter); 
+                pechText(" | Количество успешных операций..." + it.greatOp, ref timer3, 0.03f, countGreatOpL, ref greatOpLetter); 
+                pechText(" | Количество ошибок..." + it.errors, ref timer4, 0.03f, countErrorsL, ref errorsLetter); 
 
             
                 // Shows a third of the level's BTC, matching the amount saved on loss. For
                 // example, 30 shows as 10.
-                pechText(" | BTC +" + vls.btcForLevel / 3f, ref timer5, 0.03f, btcL, ref k); 
-                pechText(" | RP  -" + 5, ref timer6, 0.03f, repL, ref l); 
+                pechText(" | BTC +" + vls.btcForLevel / 3f, ref timer5, 0.03f, btcL, ref btcLetter); 
+                pechText(" | RP  -" + 5, ref timer6, 0.03f, repL, ref repLetter); 
 
 
-                pechText("ВАС ЗАМЕТИЛИ", ref timer7, 0.03f, wanted, ref v); 
+                pechText("ВАС ЗАМЕТИЛИ", ref timer7, 0.03f, wanted, ref titleLetter); 
             }
             else
             {
-                pechText(" | Number of lines..." + it.returnCountLines(), ref timer1, 0.03f, countLinesL, ref i); 
-                pechText(" | Number of successful instruction..." + it.greatInst, ref timer2, 0.03f, countGreatInstL, ref j); 
-                pechText(" | Number of successful operations..." + it.greatOp, ref timer3, 0.03f, countGreatOpL, ref h); 
-                pechText(" | Number of errors..." + it.errors, ref timer4, 0.03f, countErrorsL, ref m); 
+                pechText(" | Number of lines..." + it.returnCountLines(), ref timer1, 0.03f, countLinesL, ref linesLetter); 
+                pechText(" | Number of successful instruction..." + it.greatInst, ref timer2, 0.03f, countGreatInstL, ref greatInstLetter); 
+                pechText(" | Number of successful operations..." + it.greatOp, ref timer3, 0.03f, countGreatOpL, ref greatOpLetter); 
+                pechText(" | Number of errors..." + it.errors, ref timer4, 0.03f, countErrorsL, ref errorsLetter); 
 
             
-                pechText(" | BTC +" + vls.btcForLevel / 3f, ref timer5, 0.03f, btcL, ref k); 
-                pechText(" | RP  -" + 5, ref timer6, 0.03f, repL, ref l); 
+                pechText(" | BTC +" + vls.btcForLevel / 3f, ref timer5, 0.03f, btcL, ref btcLetter); 
+                pechText(" | RP  -" + 5, ref timer6, 0.03f, repL, ref repLetter); 
 
 
-                pechText("GET NOTICED", ref timer7, 0.03f, wanted, ref v); 
+                pechText("GET NOTICED", ref timer7, 0.03f, wanted, ref titleLetter); 
             }
         }
 
@@ -257,9 +257,9 @@ public class winOrLose : MonoBehaviour
 
     void saveScore()
     {
-        // The win is tested first. If both meters cross in the same frame, abs is already set and
+        // The win is tested first. If both meters cross in the same frame, isScoreSaved is already set and
         // the loss is ignored.
-        if(isWin() && !abs)
+        if(isWin() && !isScoreSaved)
         { 
             {
                 panel.SetActive(true); 
@@ -291,8 +291,8 @@ public class winOrLose : MonoBehaviour
                PlayerPrefs.SetFloat("reputation", PlayerPrefs.GetFloat("reputation") + 15);
                PlayerPrefs.SetFloat("saveScoreLevel"+vzlomMenu.indexLevel, -1);
                // Adds one to the counter of the section this level belongs to, with the section
-               // computed by hersort.
-               PlayerPrefs.SetInt("saveSection" + hersort(vzlomMenu.indexLevel), PlayerPrefs.GetInt("saveSection" + hersort(vzlomMenu.indexLevel)) + 1);
+               // computed by sectionOfLevel.
+               PlayerPrefs.SetInt("saveSection" + sectionOfLevel(vzlomMenu.indexLevel), PlayerPrefs.GetInt("saveSection" + sectionOfLevel(vzlomMenu.indexLevel)) + 1);
                
             }
             else
@@ -302,12 +302,12 @@ public class winOrLose : MonoBehaviour
                 PlayerPrefs.SetFloat("reputation", PlayerPrefs.GetFloat("reputation") + 5); 
             }
 
-            abs = true;
+            isScoreSaved = true;
         }
 
-        // isLoseAgrSlide is called before abs is checked, so its warning text and sound keep
+        // isLoseAgrSlide is called before isScoreSaved is checked, so its warning text and sound keep
         // updating after the outcome is settled.
-        if(isLoseAgrSlide() && !abs)
+        if(isLoseAgrSlide() && !isScoreSaved)
         {
            
 
@@ -333,7 +333,7 @@ public class winOrLose : MonoBehaviour
          // Resets the saved progress of an uncleared level; a cleared level keeps its -1 mark.
          if(PlayerPrefs.GetFloat("saveScoreLevel"+vzlomMenu.indexLevel) != -1) PlayerPrefs.SetFloat("saveScoreLevel"+vzlomMenu.indexLevel, 0f);
 
-         abs = true;
+         isScoreSaved = true;
         }
 
        
@@ -407,18 +407,18 @@ public class winOrLose : MonoBehaviour
         return start; 
     }
 
-    int hersort(int a)
+    int sectionOfLevel(int level)
     {
         // Gives the section from the level index. For example, 23 gives 2 and 120 gives 1. Since
         // 85/10 is 8 and 85/100 is 0, 85 gives 0.
-        if(a / 10 < 8)
+        if(level / 10 < 8)
         
         {
-            return a / 10; 
+            return level / 10; 
         }
-        else if(a / 100 < 8)
+        else if(level / 100 < 8)
         {
-            return a / 100;  
+            return level / 100;  
         }
 
         return 0; 
