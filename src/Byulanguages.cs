@@ -449,7 +449,7 @@ public class Byulanguages : MonoBehaviour {
     /// Example: with 20 reputation and 1.5 bitcoins, buying "c" (15, 0.50) leaves 20 reputation and
     /// 1.0 bitcoins.
     /// </summary>
-    void function(float rep, float btc, string lang, Text text)
+    void buyLanguage(float rep, float btc, string lang, Text text)
     {
         if (PlayerPrefs.GetInt(lang) != 1)
         {
@@ -478,199 +478,199 @@ public class Byulanguages : MonoBehaviour {
         // Price here: 15 reputation, 0.50 bitcoins, key "c", label text[1]. Each handler below
         // follows the same pattern, and its numbers and key must match the label text set in
         // Update.
-        function(15, .50F, "c", text[1]);
+        buyLanguage(15, .50F, "c", text[1]);
     }
     public void btn3()
     {
-        function(30, 1.00F, "c++", text[2]);
+        buyLanguage(30, 1.00F, "c++", text[2]);
     }
     public void btn4()
     {
-        function(45, 2.00F, "c#", text[3]);
+        buyLanguage(45, 2.00F, "c#", text[3]);
     }
     public void btn5()
     {
-        function(60, 3.00F, "python", text[4]);
+        buyLanguage(60, 3.00F, "python", text[4]);
     }
     public void btn6()
     {
-        function(75, 4.00F, "php", text[5]);
+        buyLanguage(75, 4.00F, "php", text[5]);
     }
     public void btn7()
     {
-        function(90, 5.00F, "javascript", text[6]);
+        buyLanguage(90, 5.00F, "javascript", text[6]);
     }
     public void btn8()
     {
-        function(105, 6.00F, "perl", text[7]);
+        buyLanguage(105, 6.00F, "perl", text[7]);
     }
     public void btn9()
     {
-        function(120, 7.00F, "ruby", text[8]);
+        buyLanguage(120, 7.00F, "ruby", text[8]);
     }
     public void btn10()
     {
-        function(135, 8.00F, "vbn", text[9]);
+        buyLanguage(135, 8.00F, "vbn", text[9]);
     }
     public void btn11()
     {
-        function(150, 9.00F, "delphi", text[10]);
+        buyLanguage(150, 9.00F, "delphi", text[10]);
     }
     public void btn12()
     {
-        function(165, 10.00F, "assembly", text[11]);
+        buyLanguage(165, 10.00F, "assembly", text[11]);
     }
     public void btn13()
     {
-        function(180, 15.00F, "objectivec", text[12]);
+        buyLanguage(180, 15.00F, "objectivec", text[12]);
     }
     public void btn14()
     {
-        function(195, 16.00F, "vb", text[13]);
+        buyLanguage(195, 16.00F, "vb", text[13]);
     }
     public void btn15()
     {
-        function(210, 17.00F, "swift", text[14]);
+        buyLanguage(210, 17.00F, "swift", text[14]);
     }
     public void btn16()
     {
-        function(225, 18.00F, "matlab", text[15]);
+        buyLanguage(225, 18.00F, "matlab", text[15]);
     }
     public void btn17()
     {
-        function(240, 19.00F, "sql", text[16]);
+        buyLanguage(240, 19.00F, "sql", text[16]);
     }
     public void btn18()
     {
-        function(255, 20.00F, "r", text[17]);
+        buyLanguage(255, 20.00F, "r", text[17]);
     }
     public void btn19()
     {
-        function(270, 25.00F, "groovy", text[18]);
+        buyLanguage(270, 25.00F, "groovy", text[18]);
     }
     public void btn20()
     {
-        function(285, 26.00F, "d", text[19]);
+        buyLanguage(285, 26.00F, "d", text[19]);
     }
     public void btn21()
     {
-        function(300, 27.00F, "cobol", text[20]);
+        buyLanguage(300, 27.00F, "cobol", text[20]);
     }
     public void btn22()
     {
-        function(315, 28.00F, "abap", text[21]);
+        buyLanguage(315, 28.00F, "abap", text[21]);
     }
     public void btn23()
     {
-        function(330, 29.00F, "sas", text[22]);
+        buyLanguage(330, 29.00F, "sas", text[22]);
     }
     public void btn24()
     {
-        function(345, 30.00F, "scratch", text[23]);
+        buyLanguage(345, 30.00F, "scratch", text[23]);
     }
     public void btn25()
     {
-        function(360, 40.00F, "dart", text[24]);
+        buyLanguage(360, 40.00F, "dart", text[24]);
     }
     public void btn26()
     {
-        function(375, 41.00F, "fortran", text[25]);
+        buyLanguage(375, 41.00F, "fortran", text[25]);
     }
     public void btn27()
     {
-        function(390, 42.00F, "lips", text[26]);
+        buyLanguage(390, 42.00F, "lips", text[26]);
     }
     public void btn28()
     {
-        function(405, 43.00F, "transsql", text[27]);
+        buyLanguage(405, 43.00F, "transsql", text[27]);
     }
     public void btn29()
     {
-        function(420, 44.00F, "ada", text[28]);
+        buyLanguage(420, 44.00F, "ada", text[28]);
     }
     public void btn30()
     {
-        function(435, 45.00F, "lua", text[29]);
+        buyLanguage(435, 45.00F, "lua", text[29]);
     }
     public void btn31()
     {
-        function(450, 50.00F, "scala", text[30]);
+        buyLanguage(450, 50.00F, "scala", text[30]);
     }
     public void btn32()
     {
-        function(465, 51.00F, "logo", text[31]);
+        buyLanguage(465, 51.00F, "logo", text[31]);
     }
     public void btn33()
     {
-        function(480, 52.00F, "f#", text[32]);
+        buyLanguage(480, 52.00F, "f#", text[32]);
     }
     public void btn34()
     {
-        function(495, 53.00F, "prolog", text[33]);
+        buyLanguage(495, 53.00F, "prolog", text[33]);
     }
     public void btn35()
     {
-        function(510, 54.00F, "openabl", text[34]);
+        buyLanguage(510, 54.00F, "openabl", text[34]);
     }
     public void btn36()
     {
-        function(525, 55.00F, "rpg", text[35]);
+        buyLanguage(525, 55.00F, "rpg", text[35]);
     }
     public void btn37()
     {
-        function(540, 60.00F, "labview", text[36]);
+        buyLanguage(540, 60.00F, "labview", text[36]);
     }
     public void btn38()
     {
-        function(555, 61.00F, "haskell", text[37]);
+        buyLanguage(555, 61.00F, "haskell", text[37]);
     }
     public void btn39()
     {
-        function(570, 62.00F, "erland", text[38]);
+        buyLanguage(570, 62.00F, "erland", text[38]);
     }
     public void btn40()
     {
-        function(585, 63.00F, "scheme", text[39]);
+        buyLanguage(585, 63.00F, "scheme", text[39]);
     }
     public void btn41()
     {
-        function(600, 64.00F, "apex", text[40]);
+        buyLanguage(600, 64.00F, "apex", text[40]);
     }
     public void btn42()
     {
-        function(615, 65.00F, "bash", text[41]);
+        buyLanguage(615, 65.00F, "bash", text[41]);
     }
     public void btn43()
     {
-        function(630, 75.00F, "purebasic", text[42]);
+        buyLanguage(630, 75.00F, "purebasic", text[42]);
     }
     public void btn44()
     {
-        function(645, 76.00F, "go", text[43]);
+        buyLanguage(645, 76.00F, "go", text[43]);
     }
     public void btn45()
     {
-        function(660, 77.00F, "ladderlogic", text[44]);
+        buyLanguage(660, 77.00F, "ladderlogic", text[44]);
     }
     public void btn46()
     {
-        function(675, 78.00F, "foxpro", text[45]);
+        buyLanguage(675, 78.00F, "foxpro", text[45]);
     }
     public void btn47()
     {
-        function(690, 79.00F, "alice", text[46]);
+        buyLanguage(690, 79.00F, "alice", text[46]);
     }
     public void btn48()
     {
-        function(705, 80.00F, "q", text[47]);
+        buyLanguage(705, 80.00F, "q", text[47]);
     }
     public void btn49()
     {
-        function(720, 90.00F, "vbscript", text[48]);
+        buyLanguage(720, 90.00F, "vbscript", text[48]);
     }
     public void btn50()
     {
-        function(735, 100.00F, "clojure", text[49]);
+        buyLanguage(735, 100.00F, "clojure", text[49]);
     }
     /// <summary>
     /// Hides the three warning objects; errors keeps its value.
