@@ -252,7 +252,7 @@ public class buttonsMenu : MonoBehaviour {
 		Application.OpenURL ("https://play.google.com/store/apps/developer?id=SelroRa");
 	}
 	
-	#region deletePlayerPrfs
+	#region deletePlayerPrefs
 	public void btn_delete ()
 	{
 		Byulanguages.errors = 1;
@@ -275,5 +275,5 @@ public class buttonsMenu : MonoBehaviour {
 		Application.LoadLevel(0);
 	}
 	
-	#endregion deletePlayerPrfs
+	#endregion deletePlayerPrefs
 }

@@ -101,7 +101,7 @@ public class vibLevelScr: MonoBehaviour {
 			// nameFile must be a TextAsset under a Resources folder; a missing file leaves ta null
 			// and the next line throws.
 			ta = (TextAsset)Resources.Load(nameFile, typeof(TextAsset));
-			textCode = (ta.text);
+			textCode = ta.text;
 			scoreForWin = score;
 			btcForLevel = btc;
 		}
