@@ -56,7 +56,7 @@ public class RewardAdController : MonoBehaviour {
 			// Reputation is read again here, so a change since Start can pay a different tier than
 			// the text showed.
 			if(PlayerPrefs.GetFloat("reputation")<=50){
-				// Example: with reputation 80 and 10 stored, bitcoins becomes 15.
+				// Example: with reputation 30 and 10 stored, bitcoins becomes 11.5.
 				PlayerPrefs.SetFloat("bitcoins",1.5f+PlayerPrefs.GetFloat("bitcoins"));
 			}
 			if(PlayerPrefs.GetFloat("reputation")>50&&PlayerPrefs.GetFloat("reputation")<100){

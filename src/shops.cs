@@ -155,8 +155,8 @@ public class shops : MonoBehaviour {
 			t22.text = "■■■■■";
 			two2.interactable = false;
 		}
-		// Level 6 is only reached through test(); it shows a separate label and also locks the
-		// button.
+		// Level 6 is reached through test() or the byuing purchase; it shows a separate label and
+		// also locks the button.
 		if(PlayerPrefs.GetInt("levCritChanseProxy")== 6 ) {
 			if(PlayerPrefs.GetInt("lang_ch")== 1 ) {
 				two22.text = "ЗАДОНАЧЕНО/>";
